@@ -11,6 +11,8 @@ public class LevelTests : Fresh
 
     static string Ticks() => Shown(Pause.buttonsTick, Pause.steeringTick, Pause.tiltTick);
 
+    static string TicksAndWidgets() => Ticks() + " " + Shown(Pause.LeftButton, Pause.RightButton, Pause.Steering);
+
     static string PauseState() => $"{SceneManager.GetActiveScene().name} {Time.timeScale} {PauseMenuScript.isGamePaused}";
 
     [Fact]
@@ -41,13 +43,13 @@ public class LevelTests : Fresh
         Load("Level1");
         Pause.SteeringOptionClicked();
         Assert.Equal(2, PlayerPrefs.GetInt("Controls"));
-        Assert.Equal("010 001", Ticks() + " " + Shown(Pause.LeftButton, Pause.RightButton, Pause.Steering));
+        Assert.Equal("010 001", TicksAndWidgets());
         Pause.TiltOptionClicked();
         Assert.Equal(3, PlayerPrefs.GetInt("Controls"));
-        Assert.Equal("001 000", Ticks() + " " + Shown(Pause.LeftButton, Pause.RightButton, Pause.Steering));
+        Assert.Equal("001 000", TicksAndWidgets());
         Pause.ButtonsOptionClicked();
         Assert.Equal(1, PlayerPrefs.GetInt("Controls"));
-        Assert.Equal("100 110", Ticks() + " " + Shown(Pause.LeftButton, Pause.RightButton, Pause.Steering));
+        Assert.Equal("100 110", TicksAndWidgets());
 
         PlayerPrefs.SetInt("Controls", 2);
         Load("Level1");
@@ -195,14 +197,14 @@ public class LevelTests : Fresh
         Assert.True(walker.GetComponent<splineMove>().enabled);
         Engine.RunFrame(0.5f);
         Assert.Equal(new Vector3(10, 0, 20), cars.transform.GetChild(4).position);
-        Assert.True(cars.transform.GetChild(4).GetComponent<Rigidbody>().isKinematic);
+        Assert.True(Kinematic(cars.transform.GetChild(4).gameObject));
         Assert.Equal("011", Shown(pickup.MainCamera, pickup.ParkingCamera, pickup.OpenGateButton));
 
         end.gameObject.SendMessage("OnTriggerEnter", passenger);
         Assert.Equal(1, ParkingPositionScript.PassengerCount);
         Assert.False(walker.activeSelf);
         Engine.RunFrame(0.5f);
-        Assert.False(cars.transform.GetChild(4).GetComponent<Rigidbody>().isKinematic);
+        Assert.False(Kinematic(cars.transform.GetChild(4).gameObject));
         Assert.Equal("1011", Shown(pickup.MainCamera, pickup.ParkingCamera, finalSpot, pickup.FinalPosition));
         Assert.True(pickup.TimeText.enabled && GameplayScript.istimestart);
         Assert.Null(GameObject.Find("ParkingPosition"));

@@ -23,12 +23,12 @@ public class PartTests : Fresh
         zone.AddComponent<CalcullateDistance>();
         var hit = TrafficCar("Hit", new Vector3(0, 0, 0));
         var other = TrafficCar("Other", new Vector3(0, 45, 0));
+        var body = hit.GetComponent<Rigidbody>();
         Engine.RunFrame(1f);
-        Assert.True(hit.GetComponent<Rigidbody>().isKinematic && hit.GetComponent<Rigidbody>().freezeRotation);
+        Assert.True(body.isKinematic && body.freezeRotation);
         Assert.True(other.GetComponent<Rigidbody>().isKinematic);
 
         zone.SendMessage("OnTriggerEnter", hit.GetComponent<Collider>());
-        var body = hit.GetComponent<Rigidbody>();
         Assert.False(body.isKinematic || body.freezeRotation);
         Assert.Equal(new Vector3(0, 0, 60), hit.transform.localEulerAngles);
         Assert.Equal(new Vector3(0, 50, 0), body.velocity);
