@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using SWS;
 public class CalcullateDistance : MonoBehaviour
@@ -6,6 +7,7 @@ public class CalcullateDistance : MonoBehaviour
 	GameObject car1,car2;
 	GameObject[] traffic;
 	Vector3 position;
+	Dictionary<GameObject, Vector3> rotations = new Dictionary<GameObject, Vector3>();
 	// Use this for initialization
 	void Start ()
 	{
@@ -13,6 +15,7 @@ public class CalcullateDistance : MonoBehaviour
 	traffic = GameObject.FindGameObjectsWithTag("traffic");
 
 		foreach (var t in traffic) {
+			rotations[t] = t.transform.localEulerAngles;
 			t.GetComponent<Rigidbody>().isKinematic = true;
 			t.GetComponent<Rigidbody>().freezeRotation=true;
 		}
@@ -59,8 +62,8 @@ public class CalcullateDistance : MonoBehaviour
 	public void ResumeCar()
 	{
 		foreach (var t in traffic) {
-			// Every vehicle receives the same stored rotation, then goes back to kinematic.
-			t.transform.localEulerAngles=position;
+			// Every vehicle gets back its own rotation from the start, then goes back to kinematic.
+			t.transform.localEulerAngles=rotations[t];
 			t.GetComponent<splineMove>().Resume();
 
 			t.GetComponent<Rigidbody>().isKinematic = true;

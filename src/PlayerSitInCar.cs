@@ -27,7 +27,7 @@ public class PlayerSitInCar : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Only the enter test checks the "sitcar" tag; stay and exit react to any collider.
+        // Enter and stay check the "sitcar" tag; exit reacts to any collider.
         if( other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar") )
         {
             enterCarButton.SetActive(true);
@@ -38,9 +38,11 @@ public class PlayerSitInCar : MonoBehaviour
 
     void OnTriggerStay(Collider other)
     {
-        // Re-enabling every physics step keeps the button visible while inside, even for untagged
-        // colliders.
-        enterCarButton.SetActive(true);
+        // Re-enabling every physics step keeps the button visible while a "sitcar" collider is inside.
+        if( other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar") )
+        {
+            enterCarButton.SetActive(true);
+        }
     }
 
 

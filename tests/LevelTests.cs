@@ -98,6 +98,7 @@ public class LevelTests : Fresh
     {
         Load("Level1");
         CarDoor.gameObject.SendMessage("OnTriggerEnter", Taxi);
+        CarDoor.gameObject.SendMessage("OnTriggerStay", Taxi);
         Assert.False(EnterButton.activeSelf);
         CarDoor.gameObject.SendMessage("OnTriggerEnter", Feet);
         Assert.True(EnterButton.activeSelf);

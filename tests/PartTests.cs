@@ -40,7 +40,8 @@ public class PartTests : Fresh
         Engine.RunFrame(1f, 9);
         Assert.False(body.isKinematic);
         Engine.RunFrame(1f);
-        Assert.Equal(new Vector3(0, 45, 0), hit.transform.localEulerAngles);
+        Assert.Equal(new Vector3(0, 0, 0), hit.transform.localEulerAngles);
+        Assert.Equal(new Vector3(0, 45, 0), other.transform.localEulerAngles);
         Assert.True(body.isKinematic && body.freezeRotation);
         Engine.RunFrame(1f);
         Assert.True(hit.transform.position.z > z);
