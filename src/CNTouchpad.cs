@@ -34,18 +34,18 @@ public class CNTouchpad : CNAbstractController
         {
             return;
         }
-        Touch item;
-        if (!base.IsTouchCaptured(out item))
+        Touch touch;
+        if (!base.IsTouchCaptured(out touch))
         {
             return;
         }
-        this.PreviousPosition = base.ParentCamera.ScreenToWorldPoint(item.position);
+        this.PreviousPosition = base.ParentCamera.ScreenToWorldPoint(touch.position);
     }
 
     protected override void TweakControl(Vector2 touchPosition)
     {
-        Vector3 vector = base.ParentCamera.ScreenToWorldPoint(touchPosition);
-        Vector3 delta = vector - this.PreviousPosition;
+        Vector3 worldPosition = base.ParentCamera.ScreenToWorldPoint(touchPosition);
+        Vector3 delta = worldPosition - this.PreviousPosition;
         if (this.IsAlwaysNormalized)
         {
             // Keeps direction only: (3,4,0) becomes (0.6,0.8,0), and a zero delta stays zero.
@@ -53,6 +53,6 @@ public class CNTouchpad : CNAbstractController
         }
         base.CurrentAxisValues = delta;
         base.OnControllerMoved(delta);
-        this.PreviousPosition = vector;
+        this.PreviousPosition = worldPosition;
     }
 }
