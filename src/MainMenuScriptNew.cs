@@ -34,19 +34,19 @@ public class MainMenuScriptNew : MonoBehaviour
         MainMenuButtons.SetActive(true);
 
         // show dialog
-        int x = PlayerPrefs.GetInt("ShowRateDialog", 1);
+        int rateDialogCounter = PlayerPrefs.GetInt("ShowRateDialog", 1);
         // rate us dialog code
         int rated = PlayerPrefs.GetInt("AlreadyRated");
         // With the counter starting at 1 and incremented after the check, the rate dialog appears
         // on the 3rd, 6th, 9th menu load and so on, until the player taps Like.
-        if ((rated==0) && (x % 3 == 0))
+        if ((rated==0) && (rateDialogCounter % 3 == 0))
         {
             ShowRateDialog();
         }
 
         // The counter is saved after the check, so the first launch reads 1 and skips the dialog.
-        x += 1;
-        PlayerPrefs.SetInt("ShowRateDialog", x);
+        rateDialogCounter += 1;
+        PlayerPrefs.SetInt("ShowRateDialog", rateDialogCounter);
     }
 
     public void PlayButtonClicked()

@@ -26,25 +26,25 @@ public class PauseMenuScript : MonoBehaviour {
 
         // A missing key defaults to 1 (buttons). Any other saved value leaves all three ticks in
         // their editor state.
-        int x = PlayerPrefs.GetInt("Controls", 1);
-        print(x);
+        int controls = PlayerPrefs.GetInt("Controls", 1);
+        print(controls);
         // Only the ticks are set here; the matching control widgets keep their scene state until
         // an option is clicked.
-        if (x == 1)
+        if (controls == 1)
         {
             buttonsTick.SetActive(true);
             steeringTick.SetActive(false);
             tiltTick.SetActive(false);
         }
 
-        if (x == 2)
+        if (controls == 2)
         {
             steeringTick.SetActive(true);
             buttonsTick.SetActive(false);
             tiltTick.SetActive(false);
         }
 
-        if (x == 3)
+        if (controls == 3)
         {
             tiltTick.SetActive(true);
             buttonsTick.SetActive(false);

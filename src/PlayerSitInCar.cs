@@ -56,27 +56,27 @@ public class PlayerSitInCar : MonoBehaviour
         FindObjectOfType<ExitCarScript>().speedmeter.SetActive(true);
         // "SelectedBus" picks which of the four cars the camera follows; values outside 1 to 4
         // leave the camera target unchanged.
-        int x = PlayerPrefs.GetInt("SelectedBus", 1);
+        int selectedBus = PlayerPrefs.GetInt("SelectedBus", 1);
 
-        if (x == 1)
+        if (selectedBus == 1)
         {
             FindObjectOfType<EVP.VehicleCameraController>().target = carCom1.transform;
             FindObjectOfType<EVP.VehicleCameraController>().smoothFollowSettings.followVelocity = true;
         }
 
-        else if (x == 2)
+        else if (selectedBus == 2)
         {
             FindObjectOfType<EVP.VehicleCameraController>().target = carCom2.transform;
             FindObjectOfType<EVP.VehicleCameraController>().smoothFollowSettings.followVelocity = true;
         }
 
-        else if (x == 3)
+        else if (selectedBus == 3)
         {
             FindObjectOfType<EVP.VehicleCameraController>().target = carCom3.transform;
             FindObjectOfType<EVP.VehicleCameraController>().smoothFollowSettings.followVelocity = true;
         }
 
-        else if (x == 4)
+        else if (selectedBus == 4)
         {
             FindObjectOfType<EVP.VehicleCameraController>().target = carCom4.transform;
             FindObjectOfType<EVP.VehicleCameraController>().smoothFollowSettings.followVelocity = true;
