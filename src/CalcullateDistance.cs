@@ -6,7 +6,6 @@ public class CalcullateDistance : MonoBehaviour
 	float distance;
 	GameObject car1,car2;
 	GameObject[] traffic;
-	Vector3 position;
 	Dictionary<GameObject, Vector3> rotations = new Dictionary<GameObject, Vector3>();
 	// Use this for initialization
 	void Start ()
@@ -43,12 +42,6 @@ public class CalcullateDistance : MonoBehaviour
 			// A Z angle of 60 degrees tips the vehicle sideways and keeps its heading.
 			other.transform.localEulerAngles=new Vector3(other.transform.localEulerAngles.x,other.transform.localEulerAngles.y,60);
 			other.gameObject.transform.GetComponent <Rigidbody>().AddForce(Vector3.up*50);
-
-			foreach (GameObject d in traffic) {
-				position = d.transform.localEulerAngles;
-				position = d.transform.localEulerAngles;
-				position = new Vector3 (d.transform.localEulerAngles.x, d.transform.localEulerAngles.y, d.transform.localEulerAngles.z);
-			}
 		}
 
 	}
